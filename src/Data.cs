@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Microsoft.DirectX.Direct3D;
 
 namespace FlowPlayer
 {

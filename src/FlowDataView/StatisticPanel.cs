@@ -241,7 +241,7 @@ namespace FlowPlayer
             return P;
         }
 
-        private string getAreaName(Point Location)
+        internal static string getAreaName(Point Location)
         {
             string Area = "";
             if (Location.X >= 0 && Location.X <= 100 && Location.Y >= 0 && Location.Y <= 100)
