@@ -46,6 +46,7 @@ namespace FlowPlayer
             this.Name = "QuestionairePanel";
             drawQuestionnaire();
             Window.Controls.Add(this);
+            Window.NewRound -= new Form1.Reactivate(Window_NewRound);
             Window.NewRound += new Form1.Reactivate(Window_NewRound);
         }
 
@@ -149,6 +150,7 @@ namespace FlowPlayer
             AddAnswer(Feelbox, Q4_4, 4 * RowHeight + TopOffset, FlowPlayer.Properties.Resources.Q4_4);
             AddAnswer(Feelbox, Q4_5, 5 * RowHeight + TopOffset, FlowPlayer.Properties.Resources.Q4_5);
 
+            ContinueButton.Click -= new EventHandler(ContinueButton_Click);
             ContinueButton.Click += new EventHandler(ContinueButton_Click);
         }
 

@@ -123,6 +123,7 @@ namespace FlowPlayer
         private void flowdata_SetNewTimer(int timer)
         {
             MEASURE_TIMER = timer;
+            flowview.setMeasureTimer(timer);
         }
 
         private void SaveBox_OpenLicenceScreen()
@@ -149,7 +150,11 @@ namespace FlowPlayer
         private void SaveBox_ProbandData()
         {
             StartScreen.StartProbandQuest_Click(this, null);
+            EnterExportData();
+        }
 
+        private void EnterExportData()
+        {
             String[] FlowData = new String[7];
             String[] providerLabels = new String[5];
             try
@@ -396,22 +401,7 @@ namespace FlowPlayer
                 SaveBox.Show();
                 flowview.Show();
 
-                String[] FlowData = new String[6];
-                String[] providerLabels = new String[5];
-                try
-                {
-                    DataView.Window_DrawFlowData(flowdata._DataView, filmfenster.getVideoPosition(), filmfenster.getVideoDuration(), false);
-                    providerLabels = DataView.SendData();
-                }
-                catch (Exception) { }
-                FlowData[0] = providerLabels[0];
-                FlowData[1] = providerLabels[1];
-                FlowData[2] = providerLabels[2];
-                FlowData[3] = flowdata.sendFlowData();
-                FlowData[4] = filmfenster.getVideoDuration().ToString();
-                FlowData[5] = StartScreen.ProbandData[0] + "|" + StartScreen.ProbandData[1] + "|" + StartScreen.ProbandData[2] + "|" + StartScreen.ProbandData[3] + "|" + StartScreen.ProbandData[4];
-
-                SaveBox.EnterData(FlowData);
+                EnterExportData();
             }
             else
             {
@@ -535,6 +525,7 @@ namespace FlowPlayer
         public void startMeasurement()
         {
             QuestForm.CreateQuestionnaire(this, new System.Drawing.Point((Size.Width - 600) / 2, 360), new System.Drawing.Size(0, 0));
+            QuestForm.ReadQuestData -= new Questionnaire.ContinueButtonPressedDelegate(CopyQuestData);
             QuestForm.ReadQuestData += new Questionnaire.ContinueButtonPressedDelegate(CopyQuestData);
 
             QuestForm.Enabled = false;
@@ -543,12 +534,14 @@ namespace FlowPlayer
             flowdata._DataView.Nodes.Clear();
             filmfenster.PlayVideo();
             VideoTrackCounter.Start();
+            filmfenster.VideoEnds -= new video.VideoEnd(filmfenster_VideoEnds);
             filmfenster.VideoEnds += new video.VideoEnd(filmfenster_VideoEnds);
 
             if (myTimer == null)
             {
                 myTimer = new System.Timers.Timer();
             }
+            myTimer.Elapsed -= new ElapsedEventHandler(myTimer_Elapsed);
             myTimer.Elapsed += new ElapsedEventHandler(myTimer_Elapsed);
             myTimer.Interval = MEASURE_TIMER;
             myTimer.Start();

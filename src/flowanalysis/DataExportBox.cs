@@ -164,10 +164,7 @@ namespace FlowPlayer
                 MessageBox.Show(Properties.Resources.NoProbandData);
                 return;
             }
-            SaveDataDialog.Filter = Properties.Resources.Load_Data_Filter;
-            SaveDataDialog.FileOk -= new System.ComponentModel.CancelEventHandler(this.SaveDataDialog_FileOk);
-            SaveDataDialog.FileOk += new System.ComponentModel.CancelEventHandler(this.SaveDataDialog_FileOk);
-            SaveDataDialog.ShowDialog();
+            SaveDialog.ShowDialog();
         }
 
         private void SaveDialog_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
