@@ -344,6 +344,7 @@ namespace FlowPlayer
             LoadData.FileOk -= new CancelEventHandler(LoadData_FileOk);
             LoadData.FileOk += new CancelEventHandler(LoadData_FileOk);
             LoadData.ShowDialog();
+            DataFileName_TextChanged(this, null);
 		}
 
         /// <summary>

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using FlowPlayer.Properties;
@@ -10,7 +12,10 @@ namespace FlowPlayer.Tests
         [Fact]
         public void StartScreenEnablesMeasurementForAVideoAndAnalysisForAFlowDataFile()
         {
+            string DataFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".fgd");
+            File.WriteAllText(DataFile, "");
             using (Form1 Window = Ui.Start())
+            using (Ui Dialogs = new Ui { FileName = DataFile })
             {
                 Startscreen Screen = (Startscreen)Window.Controls["StartScreen"];
                 Button Measure = Ui.Button(Screen, Resources.Start_Flow_Measurement_Button);
@@ -27,7 +32,9 @@ namespace FlowPlayer.Tests
                 Assert.False(Analyze.Enabled);
                 Screen.VideoFileName.Text = Ui.Video;
                 Assert.True(Measure.Enabled);
-                Ui.Get<ComboBox>(Screen, "DataFileName").Text = "game2.fgd";
+                Ui.Get<ComboBox>(Screen, "DataFileName").Text = "";
+                Ui.All<Button>(Screen).Last(Button => Button.Text == Resources.Select_Button).PerformClick();
+                Assert.Equal(DataFile, Ui.Get<ComboBox>(Screen, "DataFileName").Text);
                 Assert.True(Analyze.Enabled);
             }
         }
