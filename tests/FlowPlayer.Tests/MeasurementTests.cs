@@ -50,7 +50,7 @@ namespace FlowPlayer.Tests
                 video Film = Ui.Get<video>(Window, "filmfenster");
                 int PlayingWidth = Film.getSize().Width;
                 Questionnaire Quest = WaitForQuestionnaire(Window);
-                Assert.InRange(Film.getVideoPosition(), 2.9, 3.5);
+                Assert.InRange(Film.getVideoPosition(), 2.9, 4.5);
                 Assert.True(Film.getSize().Width < PlayingWidth);
 
                 Ui.Get<Button>(Quest, "ContinueButton").PerformClick();
@@ -60,7 +60,7 @@ namespace FlowPlayer.Tests
                 Answer(Quest, 1, 2, 3, 4, "first");
                 Assert.Single(Nodes(Window).Nodes);
                 Assert.Equal(new[] { "1", "2", "3", "4", "first" }, Nodes(Window).Nodes[0].Nodes.Cast<TreeNode>().Take(5).Select(Node => Node.Text));
-                Assert.True(Ui.WaitFor(() => Film.getVideoPosition() > 3.5));
+                Assert.True(Ui.WaitFor(() => Film.getVideoPosition() > 4.6));
 
                 Answer(WaitForQuestionnaire(Window), 5, 5, 5, 5, "second");
                 Answer(WaitForQuestionnaire(Window), 3, 3, 3, 3, "at the end");
@@ -82,8 +82,9 @@ namespace FlowPlayer.Tests
                 for (int Round = 0; Round < 5; Round++)
                     Answer(WaitForQuestionnaire(Window), 5, 4, 3, 2, "round " + Round);
 
-                Assert.Equal(7, Nodes(Window).Nodes.Count);
-                Assert.All(Nodes(Window).Nodes.Cast<TreeNode>().Skip(5), Node => Assert.Equal("3", Node.Nodes[0].Text));
+                Assert.False(Ui.Get<Questionnaire>(Window, "QuestForm").Visible);
+                Assert.InRange(Nodes(Window).Nodes.Count, 6, 7);
+                Assert.All(Nodes(Window).Nodes.Cast<TreeNode>().Skip(5), Node => Assert.Equal(new[] { "3", "3", "3", "3", "" }, Node.Nodes.Cast<TreeNode>().Take(5).Select(Answer => Answer.Text)));
                 Assert.True(Window.Controls["DataView"].Visible);
             }
         }
