@@ -131,7 +131,7 @@ namespace Microsoft.DirectX.AudioVideoPlayback
             {
                 if (!Clock.IsRunning)
                     return;
-                if (StartPosition + Clock.Elapsed.TotalSeconds < Duration)
+                if (CurrentPosition < Duration)
                 {
                     ScheduleEnding();
                     return;
