@@ -358,13 +358,13 @@ namespace FlowPlayer
             if (LoadData.CheckFileExists)
             {
                 //Update the file list in the settings file.
-                if (!DataFileName.Items.Contains(DataFileName.Text))
+                if (!DataFileName.Items.Contains(LoadData.FileName))
                 {
                     Properties.Settings.Default.DataFileComboList5 = Properties.Settings.Default.DataFileComboList4;
                     Properties.Settings.Default.DataFileComboList4 = Properties.Settings.Default.DataFileComboList3;
                     Properties.Settings.Default.DataFileComboList3 = Properties.Settings.Default.DataFileComboList2;
                     Properties.Settings.Default.DataFileComboList2 = Properties.Settings.Default.DataFileComboList1;
-                    Properties.Settings.Default.DataFileComboList1 = DataFileName.Text;
+                    Properties.Settings.Default.DataFileComboList1 = LoadData.FileName;
                     Properties.Settings.Default.Save();
                     DataFileName.Items.Clear();
                     DataFileName.Items.Add(Properties.Settings.Default.DataFileComboList1);
@@ -405,13 +405,13 @@ namespace FlowPlayer
             if (LoadFile.CheckFileExists)
             {
                 //Update the file list in the settings file.
-                if (!VideoFileName.Items.Contains(VideoFileName.Text))
+                if (!VideoFileName.Items.Contains(LoadFile.FileName))
                 {
                     Properties.Settings.Default.VideoFileComboList5 = Properties.Settings.Default.VideoFileComboList4;
                     Properties.Settings.Default.VideoFileComboList4 = Properties.Settings.Default.VideoFileComboList3;
                     Properties.Settings.Default.VideoFileComboList3 = Properties.Settings.Default.VideoFileComboList2;
                     Properties.Settings.Default.VideoFileComboList2 = Properties.Settings.Default.VideoFileComboList1;
-                    Properties.Settings.Default.VideoFileComboList1 = VideoFileName.Text;
+                    Properties.Settings.Default.VideoFileComboList1 = LoadFile.FileName;
                     Properties.Settings.Default.Save();
                     VideoFileName.Items.Clear();
                     VideoFileName.Items.Add(Properties.Settings.Default.VideoFileComboList1);

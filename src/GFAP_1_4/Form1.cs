@@ -332,6 +332,8 @@ namespace FlowPlayer
                 {
                     MessageBox.Show(Properties.Resources.Wrong_File_Type_Error);
                     error = true;
+                    StartScreen.Enabled = true;
+                    StartScreen.Show();
                     return;
                 }
 
@@ -410,7 +412,9 @@ namespace FlowPlayer
                 {
                     DataView = new DataView();
                 }
-
+                this.Controls.RemoveByKey("DataView");
+                DataView = null;
+                flowdata._DataView.Nodes.Clear();
 
                 StartScreen.Enabled = true;
                 StartScreen.Show();

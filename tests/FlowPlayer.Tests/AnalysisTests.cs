@@ -11,18 +11,18 @@ namespace FlowPlayer.Tests
 {
     public class AnalysisTests
     {
-        const string PlayerData = "PlayerType = Type: Core|Gender =  Gender: Male|PlayTime = 10|GenreExperience = Experience: High|GameExperience = Experience: Pro|Systems = System: PS3;|Age = 30";
+        const string PlayerData = "PlayerType = Type: Core|Gender =  Gender: Male|PlayTime = 10|GenreExperience = Experience: High|GameExperience = Experience: Pro|Systems = System: XBOX;System: XBOX360;|Age = 30";
 
-        /// <summary>a flow data file: FLOW (skill 5, challenge 5), ANXIETY (skill 1, challenge 5), BOREDOM (skill 5, challenge 1)</summary>
+        /// <summary>a flow data file with Windows line ends: FLOW (skill 5, challenge 5), ANXIETY (skill 1, challenge 5), BOREDOM (skill 5, challenge 1)</summary>
         static string WriteFlowData()
         {
             string File = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".fgd");
             System.IO.File.WriteAllText(File,
-                "TimeIndex: 2| Anforderung: 5| Fähigkeit: 5| Erregung: 4| Gefühl: 4| Kommentar: in the flow\n" +
-                "TimeIndex: 4| Anforderung: 5| Fähigkeit: 1| Erregung: 2| Gefühl: 2| Kommentar: too hard\n" +
-                "TimeIndex: 6| Anforderung: 1| Fähigkeit: 5| Erregung: 3| Gefühl: 1| Kommentar: boring\n" +
-                "Timer: 2000\n" +
-                "PlayerData: " + PlayerData + "\n");
+                "TimeIndex: 2| Anforderung: 5| Fähigkeit: 5| Erregung: 4| Gefühl: 4| Kommentar: in the flow\r\n" +
+                "Frame: 4| Anforderung: 5| Fähigkeit: 1| Erregung: 2| Gefühl: 2| Kommentar: too hard\r\n" +
+                "TimeIndex: 6| Anforderung: 1| Fähigkeit: 5| Erregung: 3| Gefühl: 1| Kommentar: boring, no Frame drops\r\n" +
+                "Timer: 2000\r\n" +
+                "PlayerData: " + PlayerData + "\r\n");
             return File;
         }
 
@@ -50,8 +50,10 @@ namespace FlowPlayer.Tests
         [Fact]
         public void AnalysisPlacesTheAnswersInTheirFlowAreasAndKeepsThemWhenResized()
         {
+            using (Ui Dialogs = new Ui())
             using (Form1 Window = Analyze(WriteFlowData()))
             {
+                Assert.Empty(Dialogs.Messages);
                 string[] Before = Statistics(Window);
                 Assert.Equal("33", Percent(Before[0], Resources.Flow_Tag));
                 Assert.Equal("33", Percent(Before[0], Resources.Anxiety_Tag));
@@ -59,6 +61,8 @@ namespace FlowPlayer.Tests
                 Assert.Equal("0", Percent(Before[0], Resources.Normal_Tag));
                 Assert.Equal("Skill: 90 %; Challenge: 90 %; Area: FLOW|Skill: 10 %; Challenge: 90 %; Area: ANXIETY|Skill: 90 %; Challenge: 10 %; Area: BOREDOM|",
                     ((FlowView_2D)Window.Controls["FlowView"]).SendAreaNames());
+                ProbandData Proband = Ui.Get<ProbandData>(Window.Controls["StartScreen"], "pd");
+                Assert.True(Ui.Get<CheckBox>(Proband, "XBOXCheckBox").Checked && Ui.Get<CheckBox>(Proband, "XBOX360CheckBox").Checked);
 
                 Window.Size = new Size(1200, 950);
                 Application.DoEvents();
@@ -76,6 +80,7 @@ namespace FlowPlayer.Tests
         [Fact]
         public void ClickOnAPointMovesTheVideoThereAndShowsItsComment()
         {
+            using (new Ui())
             using (Form1 Window = Analyze(WriteFlowData()))
             {
                 FlowView_2D View = (FlowView_2D)Window.Controls["FlowView"];
@@ -99,17 +104,51 @@ namespace FlowPlayer.Tests
             {
                 Ui.Button(Window, Resources.Save_Data_Button).PerformClick();
                 string[] Lines = File.ReadAllLines(Saved);
-                Assert.Equal("TimeIndex: 4| Anforderung: 5| Fähigkeit: 1| Erregung: 2| Gefühl: 2| Kommentar: too hard", Lines[1]);
+                Assert.Equal("Frame: 4| Anforderung: 5| Fähigkeit: 1| Erregung: 2| Gefühl: 2| Kommentar: too hard", Lines[1]);
                 Assert.Equal(new[] { "Timer: 2000", "PlayerData: " + PlayerData }, Lines.Skip(3));
 
                 Ui.Button(Window, Resources.Load_Files_Button).PerformClick();
                 Startscreen Screen = (Startscreen)Window.Controls["StartScreen"];
                 Ui.Get<ComboBox>(Screen, "DataFileName").Text = Saved;
                 Ui.Button(Screen, Resources.Analyze_Flow_Data_Button).PerformClick();
-                Assert.Equal(new[] { "5|5|in the flow", "5|1|too hard", "1|5|boring" }, Ui.Get<FlowData>(Window, "flowdata")._DataView.Nodes.Cast<TreeNode>()
+                Assert.Equal(new[] { "5|5|in the flow", "5|1|too hard", "1|5|boring, no Frame drops" }, Ui.Get<FlowData>(Window, "flowdata")._DataView.Nodes.Cast<TreeNode>()
                     .Select(Node => Node.Nodes[0].Text + "|" + Node.Nodes[1].Text + "|" + Node.Nodes[4].Text));
                 Assert.Equal("33", Percent(Statistics(Window)[0], Resources.Flow_Tag));
                 Assert.Empty(Dialogs.Messages);
+
+                FlowData Data = Ui.Get<FlowData>(Window, "flowdata");
+                FlowData Copy = new FlowData { _DataView = new TreeView() };
+                Copy.EnterData(Data._DataView);
+                Assert.Equal(Data.sendFlowData(), Copy.sendFlowData());
+                Data.Destroy(Window);
+                Data.CreateFlowDataView(Window, new Point(650, 330), new Size(180, 270));
+                Assert.NotNull(Window.Controls["DataTreeView"]);
+            }
+        }
+
+        [Fact]
+        public void AMissingDataFileOrVideoReturnsToTheStartScreenAndTheNextAnalysisWorks()
+        {
+            using (Ui Dialogs = new Ui())
+            using (Form1 Window = Analyze("/no/such/game.fgd"))
+            {
+                Startscreen Screen = (Startscreen)Window.Controls["StartScreen"];
+                Assert.Equal(new[] { Resources.Wrong_File_Type_Error }, Dialogs.Messages);
+                Assert.True(Screen.Visible && Screen.Enabled);
+
+                Screen.VideoFileName.Text = "/no/such/game.avi";
+                Ui.Get<ComboBox>(Screen, "DataFileName").Text = WriteFlowData();
+                Ui.Button(Screen, Resources.Analyze_Flow_Data_Button).PerformClick();
+                Assert.Contains(Resources.Error_Video_Codec_unknown, Dialogs.Messages.Last());
+                Assert.True(Screen.Visible && Screen.Enabled);
+                Window.Location = new Point(10, 10);
+                Application.DoEvents();
+
+                Screen.VideoFileName.Text = Ui.Video;
+                Ui.Button(Screen, Resources.Analyze_Flow_Data_Button).PerformClick();
+                Assert.Equal(2, Dialogs.Messages.Count);
+                Assert.Equal(7, ((DataView)Window.Controls["DataView"]).TabCount);
+                Assert.Equal("33", Percent(Statistics(Window)[0], Resources.Flow_Tag));
             }
         }
 
@@ -128,7 +167,7 @@ namespace FlowPlayer.Tests
                 Assert.Equal("Age ; 30;", Lines[6]);
                 Assert.Contains(Resources.Flow_Tag + ";33.3333", Lines[16]);
                 Assert.Equal("Time (sec);FlowValue;Experience;Raw_Challenge;Raw_Skill;Raw_Exitement;Raw_Feeling;Skill;Challenge;Area;Comment;", Lines[18]);
-                Assert.Equal(new[] { "90 %;90 %;FLOW;in the flow", "10 %;90 %;ANXIETY;too hard", "90 %;10 %;BOREDOM;boring" },
+                Assert.Equal(new[] { "90 %;90 %;FLOW;in the flow", "10 %;90 %;ANXIETY;too hard", "90 %;10 %;BOREDOM;boring, no Frame drops" },
                     Lines.Skip(19).Select(Line => string.Join(";", Line.Split(';').Skip(7))));
             }
         }

@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using FlowPlayer.Properties;
@@ -120,6 +122,37 @@ namespace FlowPlayer.Tests
                 Answer(WaitForQuestionnaire(Window), 2, 2, 2, 2, "once");
                 Assert.Single(Nodes(Window).Nodes);
                 ((Button)Window.Controls["BackButton"]).PerformClick();
+            }
+        }
+
+        [Fact]
+        public void VideoWindowOpenedAgainEndsAndShrinksOnceStopsAtAFileItCantOpenAndClosesItsPanel()
+        {
+            using (Ui Dialogs = new Ui())
+            using (Form1 Window = Ui.Start())
+            {
+                video Film = new video();
+                Assert.Throws<Microsoft.DirectX.DirectXException>(() => Film.OpenVideo("/no/such/game.avi"));
+                for (int Open = 0; Open < 2; Open++)
+                {
+                    Film.CreateVideoPanel(Window, new Point(20, 20), new Size(400, 300));
+                    Film.OpenVideo(Ui.Video);
+                }
+                int Ends = 0;
+                Film.VideoEnds += delegate { Ends++; };
+                Assert.Single(Ui.Get<Delegate>(Window, "Shrink").GetInvocationList());
+
+                Film.setVideoPosition(Film.getVideoDuration() - 0.2);
+                Film.PlayVideo();
+                Assert.True(Ui.WaitFor(() => Ends > 0));
+                Ui.WaitFor(() => false, 0.2);
+                Assert.Equal(1, Ends);
+                double AspectRatio = Film.getAspectRatio();
+                Assert.Throws<Microsoft.DirectX.DirectXException>(() => Film.OpenVideo("/no/such/game.avi"));
+                Assert.Equal(AspectRatio, Film.getAspectRatio());
+
+                Film.CloseVideoWindow();
+                Assert.Null(Window.Controls["VideoPanel"]);
             }
         }
     }

@@ -15,7 +15,8 @@ namespace FlowPlayer.Tests
             string DataFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".fgd");
             File.WriteAllText(DataFile, "");
             using (Form1 Window = Ui.Start())
-            using (Ui Dialogs = new Ui { FileName = DataFile })
+            using (Ui Dialogs = new Ui { FileName = Ui.Video })
+            try
             {
                 Startscreen Screen = (Startscreen)Window.Controls["StartScreen"];
                 Button Measure = Ui.Button(Screen, Resources.Start_Flow_Measurement_Button);
@@ -30,12 +31,19 @@ namespace FlowPlayer.Tests
 
                 Ui.Get<ComboBox>(Screen, "DataFileName").Text = "game.fgd";
                 Assert.False(Analyze.Enabled);
-                Screen.VideoFileName.Text = Ui.Video;
+                Ui.All<Button>(Screen).First(Button => Button.Text == Resources.Select_Button).PerformClick();
+                Assert.Equal(Ui.Video, Screen.VideoFileName.Text);
                 Assert.True(Measure.Enabled);
                 Ui.Get<ComboBox>(Screen, "DataFileName").Text = "";
+                Dialogs.FileName = DataFile;
                 Ui.All<Button>(Screen).Last(Button => Button.Text == Resources.Select_Button).PerformClick();
                 Assert.Equal(DataFile, Ui.Get<ComboBox>(Screen, "DataFileName").Text);
                 Assert.True(Analyze.Enabled);
+                Assert.Equal(new[] { Ui.Video, DataFile }, new[] { Settings.Default.VideoFileComboList1, Settings.Default.DataFileComboList1 });
+            }
+            finally
+            {
+                Settings.Default.Reset();
             }
         }
 

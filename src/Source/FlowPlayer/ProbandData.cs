@@ -322,7 +322,7 @@ namespace FlowPlayer
                     {
                         this.MacCheckBox.Checked = true;
                     }
-                    if ((cut[i].Contains(XBOXCheckBox.Text) == true) && (cut[i].Contains(XBOX360CheckBox.Text) == false))
+                    if (cut[i].Replace(XBOX360CheckBox.Text, "").Contains(XBOXCheckBox.Text) == true)
                     {
                         this.XBOXCheckBox.Checked = true;
                     }

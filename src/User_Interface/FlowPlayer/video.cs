@@ -39,6 +39,7 @@ namespace FlowPlayer
                 SetSize(Size);
                 SetPosition(Location);
             }
+            Window.Shrink -= new Form1.ShrinkVideo(this.Shrink);
             Window.Shrink += new Form1.ShrinkVideo(this.Shrink);
         }
 
@@ -61,7 +62,7 @@ namespace FlowPlayer
 
         public void CloseVideoWindow()
         {
-            ParentWindow.Controls.RemoveByKey("VideoForm");
+            ParentWindow.Controls.RemoveByKey("VideoPanel");
         }
 
         public void OpenVideo(string Filename)
@@ -75,6 +76,7 @@ namespace FlowPlayer
                 catch (Microsoft.DirectX.DirectXException e)
                 {
                     MessageBox.Show(e.Message + "\n" + e.ErrorCode + "\n" + e.ErrorString + "\n "+ Resources.Error_Video_Codec_unknown);
+                    throw;
                 }
             }
             else
@@ -86,6 +88,7 @@ namespace FlowPlayer
                 catch (Microsoft.DirectX.DirectXException e)
                 {
                     MessageBox.Show(e.Message + "\n" + e.ErrorCode + "\n" + e.ErrorString);
+                    throw;
                 }
             }
             try
@@ -95,6 +98,7 @@ namespace FlowPlayer
                     _video.DefaultSize.Width / (float)_video.DefaultSize.Height;
                 SetSize(_PanelSize);
                 _VideoPanel.Location = _PanelLocation;
+                _video.Ending -= new EventHandler(_video_Ending);
                 _video.Ending += new EventHandler(_video_Ending);
                 _video.Play();
                 _video.Pause();
@@ -130,6 +134,8 @@ namespace FlowPlayer
 
         public void SetSize(Size newSize)
         {
+            if (_video == null)
+                return;
             if (((_video.DefaultSize.Height < newSize.Height) && (_video.DefaultSize.Width < newSize.Width)) ||
                 ((_video.DefaultSize.Height > newSize.Height) && (_video.DefaultSize.Width < newSize.Width)))
             {
@@ -168,7 +174,8 @@ namespace FlowPlayer
 
         public void setVideoPosition(double time)
         {
-            _video.CurrentPosition = time;
+            if (_video != null)
+                _video.CurrentPosition = time;
         }
 
         public double getVideoDuration()

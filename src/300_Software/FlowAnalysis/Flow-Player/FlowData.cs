@@ -34,6 +34,7 @@ namespace FlowPlayer
         public void Destroy(Form1 Window)
         {
             Window.Controls.RemoveByKey("DataTreeView");
+            _DataView = null;
         }
 
         public void SetSize(Size newSize)
@@ -65,8 +66,9 @@ namespace FlowPlayer
                 {
                     for (int i = 0; i < data.Length - 1; i++)
                     {
-                        if (data[i].Contains("Frame"))
+                        if (data[i].StartsWith("Frame"))
                         {
+                            data[i] = data[i].TrimEnd('\r');
                             dataframe = data[i].Split('|');
                             _DataView.Nodes.Add("Frame", dataframe[0]);
                             _DataView.Nodes[i].Nodes.Add("Anforderung", dataframe[1].Remove(0, 14));
@@ -83,9 +85,9 @@ namespace FlowPlayer
                             }
                         }
 
-                        if (data[i].Contains("TimeIndex"))
+                        if (data[i].StartsWith("TimeIndex"))
                         {
-                            data[i] = data[i].Replace('\r', ' ');
+                            data[i] = data[i].TrimEnd('\r');
                             datatimeframe = data[i].Split('|');
                             _DataView.Nodes.Add("TimeIndex", datatimeframe[0]);
                             _DataView.Nodes[i].Nodes.Add("Anforderung", datatimeframe[1].Remove(0, 14));
@@ -102,13 +104,13 @@ namespace FlowPlayer
                             }
                         }
 
-                        if (data[i].Contains("PlayerData"))
+                        if (data[i].StartsWith("PlayerData"))
                         {
-                            data[i] = data[i].Replace('\r', ' ');
+                            data[i] = data[i].TrimEnd('\r');
                             playerdata = data[i].Remove(0, 12);
                             this.SetProbandData(playerdata);
                         }
-                        if (data[i].Contains("Timer"))
+                        if (data[i].StartsWith("Timer"))
                         {
                             data[i] = data[i].Replace('\r', ' ');
                             timer = Convert.ToInt32(data[i].Remove(0, 7 ));
@@ -163,7 +165,7 @@ namespace FlowPlayer
             this._DataView.Nodes.Clear();
             for (int i = 0; i < newData.Nodes.Count;i++ )
             {
-                this._DataView.Nodes.Add(newData.Nodes[i].Text);
+                this._DataView.Nodes.Add((TreeNode)newData.Nodes[i].Clone());
             }
 
         }
