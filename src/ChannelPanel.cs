@@ -48,8 +48,7 @@ namespace FlowPlayer
             {
                 w1 = ((this.Size.Width - 15f) / DataToDraw.Nodes.Count);
             }
-            int i = 0;
-            i = Chanel;
+            int i = Chanel;
             for (int j = 0; j < DataToDraw.Nodes.Count; j++)
             {
                 int x;
@@ -155,18 +154,12 @@ namespace FlowPlayer
 
         // Testing the simple way first. Means Y = m *X + d. m =1 so x = y/m - q 
         int Stopper_y = Convert.ToInt16(((Vector_Skill.X / Vector_Skill.Y) * -1 * Point_Left.X + Point_Left.Y - (Location.Y - Location.X)) / 2f);
-        int Stopper_x = Location.X;
-        int Stopper_y0 = Point_Left.Y;
-        int Stopper_x0 = Point_Left.X;
         // now trim the stopper vector to the maximum scale of 100% on the skill scale          
-        double a = (double)(Stopper_y - Point_Left.X) / (double)Vector_Skill.X;
+        double a = (double)(Stopper_y - Point_Left.X) / Vector_Skill.X;
 
         // same on challenge scale 
         Stopper_y = Convert.ToInt16(((Vector_Challenge.X / Vector_Challenge.Y) * (Location.Y + Location.X - Point_Left.Y + Point_Left.X)) / 2f);
-        Stopper_x = Location.X;
-        Stopper_y0 = Point_Left.Y;
-        Stopper_x0 = Point_Left.X;
-        double b = (double)((Stopper_y - Point_Left.X) / (double)Vector_Challenge.X);
+        double b = (Stopper_y - Point_Left.X) / (double)Vector_Challenge.X;
 
         // return a point with values from 0 - 100 percent 
         Point SkillChallenge = new Point(Convert.ToInt16((a) * 100), Convert.ToInt16(b * 100));

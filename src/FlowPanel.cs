@@ -70,9 +70,7 @@ namespace FlowPlayer
             Point TempArea = new Point();
             for (int node_id = 0; node_id < DataToDraw.Nodes.Count; node_id++)
             {
-                string[] data = new string[10];
-                string temp = DataToDraw.Nodes[node_id].Nodes[5].Text;
-                data = temp.Split(',');
+                string[] data = DataToDraw.Nodes[node_id].Nodes[5].Text.Split(',');
                 TempArea = new Point(Convert.ToInt16(data[0]), Convert.ToInt16(data[1]));
                 TempArea = getArea(TempArea);
                 int X = TempArea.X;
@@ -115,13 +113,12 @@ namespace FlowPlayer
             exitement_mean = 0;
             for (int node_id = 0; node_id < DataToDraw.Nodes.Count; node_id++)
             {
-                string[] data = new string[10];
+                string[] data;
                 if (Chanel == 0)
                 {
                     try
                     {
-                        string temp = DataToDraw.Nodes[node_id].Nodes[5].Text;
-                        data = temp.Split(',');
+                        data = DataToDraw.Nodes[node_id].Nodes[5].Text.Split(',');
                         TempArea = new Point(Convert.ToInt16(data[0]), Convert.ToInt16(data[1]));
                     }
                     catch (Exception EX)
@@ -194,9 +191,7 @@ namespace FlowPlayer
                 if (Chanel == 0)
                 {
 
-                    string[] data = new string[10];
-                    string temp = DataToDraw.Nodes[node_id].Nodes[5].Text;
-                    data = temp.Split(',');
+                    string[] data = DataToDraw.Nodes[node_id].Nodes[5].Text.Split(',');
                     TempArea = new Point(Convert.ToInt16(data[0]), Convert.ToInt16(data[1]));
                     TempArea = getArea(TempArea);
 
@@ -204,9 +199,7 @@ namespace FlowPlayer
                     int Y = Convert.ToInt16(TempArea.Y / 1.3);
                     Temp_Point0 = new Point(5 + (int)(node_id * width + width / 2), baseLine - X + Y);
 
-                    data = new string[10];
-                    temp = DataToDraw.Nodes[node_id + 1].Nodes[5].Text;
-                    data = temp.Split(',');
+                    data = DataToDraw.Nodes[node_id + 1].Nodes[5].Text.Split(',');
                     TempArea = new Point(Convert.ToInt16(data[0]), Convert.ToInt16(data[1]));
                     TempArea = getArea(TempArea);
                     X = Convert.ToInt16(TempArea.X / 1.3);

@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Timers;
-using System.Resources;
 
 using System.Reflection;
 using System.Globalization;
@@ -60,7 +59,6 @@ namespace FlowPlayer
             this.Text = Properties.Resources.GFAT_Name;
             Title = Text;
 
-            new ResourceManager(this.GetType().Name + ".Properties.Resources", this.GetType().Assembly);
             Properties.Resources.Culture = new CultureInfo("de-DE");
 
             // adding buttons, seekbars, ...
@@ -177,7 +175,7 @@ namespace FlowPlayer
         private void flowview_SetVideoTime(double Time)
         {
             filmfenster.setVideoPosition(Time);
-            VideoTrackBar.Value = (int)(System.Convert.ToInt16(Time / filmfenster.getVideoDuration() * 100));
+            VideoTrackBar.Value = System.Convert.ToInt16(Time / filmfenster.getVideoDuration() * 100);
         }
 
         private void SaveBox_LoadData()
@@ -209,9 +207,7 @@ namespace FlowPlayer
         {
             try
             {
-                String QuestData = "";
-
-                QuestData = StartScreen.ProbandData[0] + "|" + StartScreen.ProbandData[1] + "|" + StartScreen.ProbandData[2] + "|" + StartScreen.ProbandData[3] + "|" + StartScreen.ProbandData[4] + "|" + StartScreen.ProbandData[5] + "|" + StartScreen.ProbandData[6];
+                String QuestData = StartScreen.ProbandData[0] + "|" + StartScreen.ProbandData[1] + "|" + StartScreen.ProbandData[2] + "|" + StartScreen.ProbandData[3] + "|" + StartScreen.ProbandData[4] + "|" + StartScreen.ProbandData[5] + "|" + StartScreen.ProbandData[6];
 
                 flowdata.SaveFile(Filename_Data, MEASURE_TIMER, QuestData);
             }

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Windows.Forms;
-using System.Resources;
 using System.Reflection;
 
 
@@ -15,7 +14,6 @@ namespace FlowPlayer
         public ProbandData()
         {
             InitializeComponent();
-            ResourceManager resourcemanager = new ResourceManager (GetType().Name + ".Properties.Resources", GetType().Assembly);
             Properties.Resources.Culture = new CultureInfo("de-DE");
 
             this.Text = Properties.Resources.ProbandInfo_Title;

@@ -170,12 +170,8 @@ namespace FlowPlayer
             catch (Exception e)
             {
                 // This is can happen if running in debug mode!!!
-                 String a=System.Windows.Forms.Application.ProductVersion;
             }
             System.Reflection.Assembly a2 = System.Reflection.Assembly.GetExecutingAssembly();
-            // Get the last modified date
-            System.IO.FileInfo fi = new System.IO.FileInfo(a2.Location);
-            DateTime fd = fi.LastWriteTime;
             Version_Label.UseCompatibleTextRendering = true;
 
             UpdateStatusInfo();
@@ -424,7 +420,6 @@ namespace FlowPlayer
                 StartMeasurement.Enabled = true;
                 if ((LoadData.FileName != "") && LoadData.CheckFileExists)
                 {
-                    video Tester = new video();
                     StartAnalyzation.Enabled = true;
                 }
             }

@@ -160,7 +160,7 @@ namespace FlowPlayer
             Count_AROUSAL = 0;
             Count_ANXIETY = 0;
 
-            String[] sP = new String[10];
+            String[] sP;
 
             if (DataToDraw.Nodes.Count > 0)
             {
@@ -170,7 +170,7 @@ namespace FlowPlayer
                     {
                         sP = DataToDraw.Nodes[i].Nodes[5].Text.Split(',');
                         
-                        P = new Point((int)Convert.ToInt16(sP[0]), (int)Convert.ToInt16(sP[1]));
+                        P = new Point(Convert.ToInt16(sP[0]), Convert.ToInt16(sP[1]));
                     }
                     catch (Exception)
                     {
