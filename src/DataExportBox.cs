@@ -125,7 +125,7 @@ namespace FlowPlayer
                         string[] FlowValue = CSVDATA[1].Split(new char[] { '|' });
                         string[] Experience = CSVDATA[2].Split(new char[] { '|' });
                         string[] RawData = CSVDATA[3].Split(new char[] { '|' });
-                        string[] TotalComment = CSVDATA[6].Split(new char[] { '|' });
+                        string[] AreaNames = CSVDATA[6].Split(new char[] { '|' });
                         for (int i = 0; i < Names.Length; i++)
                             FileWriter.Write(Names[i].Replace('~',';') + '%' + ';' + '\n');
                         FileWriter.Write('\n');
@@ -134,11 +134,11 @@ namespace FlowPlayer
 
                         for (int i = 0; i < FlowValue.Length - 1; i++)
                         {
-                            string[] NamePart = FlowValue[i].Split(new char[] { '~' });
+                            string[] FlowValuePart = FlowValue[i].Split(new char[] { '~' });
                             string[] ExperiencePart = Experience[i].Split(new char[] { '~' });
                             string[] RawDataPart = RawData[i].Split(new char[] { '~' });
-                            double SampleTime = ((Convert.ToInt16(NamePart[0]) + 1)) * SampleInterval;
-                            FileWriter.Write(SampleTime.ToString("#######.###") + ';' + NamePart[1] + ';' + ExperiencePart[1] + ';' + RawDataPart[1] + ';' + RawDataPart[2] + ';' + RawDataPart[3] + ';' + RawDataPart[4] + ';' + TotalComment[i] + ';' + RawDataPart[5] + '\n');
+                            double SampleTime = ((Convert.ToInt16(FlowValuePart[0]) + 1)) * SampleInterval;
+                            FileWriter.Write(SampleTime.ToString("#######.###") + ';' + FlowValuePart[1] + ';' + ExperiencePart[1] + ';' + RawDataPart[1] + ';' + RawDataPart[2] + ';' + RawDataPart[3] + ';' + RawDataPart[4] + ';' + AreaNames[i] + ';' + RawDataPart[5] + '\n');
                         }
                     }
                 }

@@ -154,16 +154,16 @@ namespace FlowPlayer
         private void EnterExportData()
         {
             String[] FlowData = new String[7];
-            String[] providerLabels = new String[5];
+            String[] ViewData = new String[5];
             try
             {
                 DataView.Window_DrawFlowData(flowdata._DataView, filmfenster.getVideoPosition(), filmfenster.getVideoDuration(), false);
-                providerLabels = DataView.SendData();
+                ViewData = DataView.SendData();
             }
             catch (Exception) { }
-            FlowData[0] = providerLabels[0];
-            FlowData[1] = providerLabels[1];
-            FlowData[2] = providerLabels[2];
+            FlowData[0] = ViewData[0];
+            FlowData[1] = ViewData[1];
+            FlowData[2] = ViewData[2];
             FlowData[3] = flowdata.sendFlowData();
             FlowData[4] = filmfenster.getVideoDuration().ToString();
             FlowData[5] = StartScreen.ProbandData[0] + "|" + StartScreen.ProbandData[1] + "|" + StartScreen.ProbandData[2] + "|" + StartScreen.ProbandData[3] + "|" + StartScreen.ProbandData[4] + "|" + StartScreen.ProbandData[5] + "|" + StartScreen.ProbandData[6];

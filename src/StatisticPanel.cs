@@ -37,7 +37,7 @@ namespace FlowPlayer
         {
             drawBorder(e);
 
-            float[] Num = CreateIntArray();
+            float[] Num = CreateFloatArray();
             string[] Tag = { FlowPlayer.Properties.Resources.Boredom_Tag, FlowPlayer.Properties.Resources.Apathy_Tag, FlowPlayer.Properties.Resources.Worry_Tag, FlowPlayer.Properties.Resources.Anxiety_Tag, FlowPlayer.Properties.Resources.Normal_Tag, FlowPlayer.Properties.Resources.Relaxation_Tag, FlowPlayer.Properties.Resources.Control_Tag, FlowPlayer.Properties.Resources.Arousal_Tag, FlowPlayer.Properties.Resources.Flow_Tag };
 
             Brush[] brush = { Brushes.Red, Brushes.OrangeRed, Brushes.Orange, Brushes.Goldenrod, Brushes.Yellow, Brushes.GreenYellow, Brushes.LawnGreen, Brushes.YellowGreen, Brushes.Green };
@@ -84,7 +84,7 @@ namespace FlowPlayer
         }
 
 
-        private float[] CreateIntArray()
+        private float[] CreateFloatArray()
         {
             float[] Num = new float[9];
             Num[0] = Count_BOREDOM;
