@@ -171,13 +171,13 @@ namespace FlowPlayer
             {
                 // This is can happen if running in debug mode!!!
             }
-            System.Reflection.Assembly a2 = System.Reflection.Assembly.GetExecutingAssembly();
+            System.Reflection.Assembly myAssembly = System.Reflection.Assembly.GetExecutingAssembly();
             Version_Label.UseCompatibleTextRendering = true;
 
             UpdateStatusInfo();
 
-            int BuildNumber = a2.GetName().Version.Build;
-            int Revision = a2.GetName().Version.Revision;
+            int BuildNumber = myAssembly.GetName().Version.Build;
+            int Revision = myAssembly.GetName().Version.Revision;
             DateTime dtExeDate = new DateTime(2000, 1, 1, 0, 0, 0);
             dtExeDate = dtExeDate.AddDays(BuildNumber);
             dtExeDate = dtExeDate.AddSeconds(Revision * 2);
