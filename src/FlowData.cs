@@ -122,6 +122,8 @@ namespace FlowPlayer
                 catch (Exception ex)
                 {
                     MessageBox.Show("Flowdata.cs " + ex.Message);
+                    _DataView.Nodes.Clear();
+                    throw;
                 }
             }
         }

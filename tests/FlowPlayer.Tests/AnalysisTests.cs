@@ -145,8 +145,18 @@ namespace FlowPlayer.Tests
                 Application.DoEvents();
 
                 Screen.VideoFileName.Text = Ui.Video;
+                ComboBox DataFileName = Ui.Get<ComboBox>(Screen, "DataFileName");
+                string Good = DataFileName.Text;
+                DataFileName.Text = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".fgd");
+                File.WriteAllText(DataFileName.Text, "TimeIndex: two| Anforderung: x\nnonsense\n");
                 Ui.Button(Screen, Resources.Analyze_Flow_Data_Button).PerformClick();
-                Assert.Equal(2, Dialogs.Messages.Count);
+                Assert.Equal(Resources.Wrong_File_Type_Error, Dialogs.Messages.Last());
+                Assert.True(Screen.Visible && Screen.Enabled);
+
+                DataFileName.Text = Good;
+                Ui.Button(Screen, Resources.Analyze_Flow_Data_Button).PerformClick();
+                Assert.Equal(4, Dialogs.Messages.Count);
+                Assert.Equal(3, Ui.Get<FlowData>(Window, "flowdata")._DataView.Nodes.Count);
                 Assert.Equal(7, ((DataView)Window.Controls["DataView"]).TabCount);
                 Assert.Equal("33", Percent(Statistics(Window)[0], Resources.Flow_Tag));
             }
