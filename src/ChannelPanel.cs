@@ -20,6 +20,7 @@ namespace FlowPlayer
         Size FlowDataSize;
 
         int Chanel;
+        static readonly Font TextFont = new Font("Tahoma", 8);
 
         public void SetSize(Size new_Size)
         {
@@ -60,7 +61,7 @@ namespace FlowPlayer
                 }
                 catch (System.Exception)
                 {
-                    return;
+                    continue;
                 }
                 
                 // bars 
@@ -78,39 +79,39 @@ namespace FlowPlayer
         //scale
         if (Chanel == 0)
         {
-            e.Graphics.DrawString(Properties.Resources.Q1_5, new Font("Tahoma", 8), Brushes.Gray, 10, 25);
-            e.Graphics.DrawString(Properties.Resources.Q1_4, new Font("Tahoma", 8), Brushes.Gray, 10, 45);
-            e.Graphics.DrawString(Properties.Resources.Q1_3, new Font("Tahoma", 8), Brushes.Gray, 10, 65);
-            e.Graphics.DrawString(Properties.Resources.Q1_2, new Font("Tahoma", 8), Brushes.Gray, 10, 85);
-            e.Graphics.DrawString(Properties.Resources.Q1_1, new Font("Tahoma", 8), Brushes.Gray, 10, 105);
-            e.Graphics.DrawString(Properties.Resources.Taskbox_Text, new Font("Tahoma", 8), Brushes.Black, 10, 135);
+            e.Graphics.DrawString(Properties.Resources.Q1_5, TextFont, Brushes.Gray, 10, 25);
+            e.Graphics.DrawString(Properties.Resources.Q1_4, TextFont, Brushes.Gray, 10, 45);
+            e.Graphics.DrawString(Properties.Resources.Q1_3, TextFont, Brushes.Gray, 10, 65);
+            e.Graphics.DrawString(Properties.Resources.Q1_2, TextFont, Brushes.Gray, 10, 85);
+            e.Graphics.DrawString(Properties.Resources.Q1_1, TextFont, Brushes.Gray, 10, 105);
+            e.Graphics.DrawString(Properties.Resources.Taskbox_Text, TextFont, Brushes.Black, 10, 135);
         }
         if (Chanel == 1)
         {
-            e.Graphics.DrawString(Properties.Resources.Q2_5, new Font("Tahoma", 8), Brushes.Gray, 10, 25);
-            e.Graphics.DrawString(Properties.Resources.Q2_4, new Font("Tahoma", 8), Brushes.Gray, 10, 45);
-            e.Graphics.DrawString(Properties.Resources.Q2_3, new Font("Tahoma", 8), Brushes.Gray, 10, 65);
-            e.Graphics.DrawString(Properties.Resources.Q2_2, new Font("Tahoma", 8), Brushes.Gray, 10, 85);
-            e.Graphics.DrawString(Properties.Resources.Q2_1, new Font("Tahoma", 8), Brushes.Gray, 10, 105);
-            e.Graphics.DrawString(Properties.Resources.Skillbox_Text, new Font("Tahoma", 8), Brushes.Black, 10, 135);
+            e.Graphics.DrawString(Properties.Resources.Q2_5, TextFont, Brushes.Gray, 10, 25);
+            e.Graphics.DrawString(Properties.Resources.Q2_4, TextFont, Brushes.Gray, 10, 45);
+            e.Graphics.DrawString(Properties.Resources.Q2_3, TextFont, Brushes.Gray, 10, 65);
+            e.Graphics.DrawString(Properties.Resources.Q2_2, TextFont, Brushes.Gray, 10, 85);
+            e.Graphics.DrawString(Properties.Resources.Q2_1, TextFont, Brushes.Gray, 10, 105);
+            e.Graphics.DrawString(Properties.Resources.Skillbox_Text, TextFont, Brushes.Black, 10, 135);
         }
         if (Chanel == 2)
         {
-            e.Graphics.DrawString(Properties.Resources.Q3_5, new Font("Tahoma", 8), Brushes.Gray, 10, 25);
-            e.Graphics.DrawString(Properties.Resources.Q3_4, new Font("Tahoma", 8), Brushes.Gray, 10, 45);
-            e.Graphics.DrawString(Properties.Resources.Q3_3, new Font("Tahoma", 8), Brushes.Gray, 10, 65);
-            e.Graphics.DrawString(Properties.Resources.Q3_2, new Font("Tahoma", 8), Brushes.Gray, 10, 85);
-            e.Graphics.DrawString(Properties.Resources.Q3_1, new Font("Tahoma", 8), Brushes.Gray, 10, 105);
-            e.Graphics.DrawString(Properties.Resources.Exitebox_Text, new Font("Tahoma", 8), Brushes.Black, 10, 135);
+            e.Graphics.DrawString(Properties.Resources.Q3_5, TextFont, Brushes.Gray, 10, 25);
+            e.Graphics.DrawString(Properties.Resources.Q3_4, TextFont, Brushes.Gray, 10, 45);
+            e.Graphics.DrawString(Properties.Resources.Q3_3, TextFont, Brushes.Gray, 10, 65);
+            e.Graphics.DrawString(Properties.Resources.Q3_2, TextFont, Brushes.Gray, 10, 85);
+            e.Graphics.DrawString(Properties.Resources.Q3_1, TextFont, Brushes.Gray, 10, 105);
+            e.Graphics.DrawString(Properties.Resources.Exitebox_Text, TextFont, Brushes.Black, 10, 135);
         }
         if (Chanel == 3)
         {
-            e.Graphics.DrawString(Properties.Resources.Q4_5, new Font("Tahoma", 8), Brushes.Gray, 10, 25);
-            e.Graphics.DrawString(Properties.Resources.Q4_4, new Font("Tahoma", 8), Brushes.Gray, 10, 45);
-            e.Graphics.DrawString(Properties.Resources.Q4_3, new Font("Tahoma", 8), Brushes.Gray, 10, 65);
-            e.Graphics.DrawString(Properties.Resources.Q4_2, new Font("Tahoma", 8), Brushes.Gray, 10, 85);
-            e.Graphics.DrawString(Properties.Resources.Q4_1, new Font("Tahoma", 8), Brushes.Gray, 10, 105);
-            e.Graphics.DrawString(Properties.Resources.Feelbox_Text, new Font("Tahoma", 8), Brushes.Black, 10, 135);
+            e.Graphics.DrawString(Properties.Resources.Q4_5, TextFont, Brushes.Gray, 10, 25);
+            e.Graphics.DrawString(Properties.Resources.Q4_4, TextFont, Brushes.Gray, 10, 45);
+            e.Graphics.DrawString(Properties.Resources.Q4_3, TextFont, Brushes.Gray, 10, 65);
+            e.Graphics.DrawString(Properties.Resources.Q4_2, TextFont, Brushes.Gray, 10, 85);
+            e.Graphics.DrawString(Properties.Resources.Q4_1, TextFont, Brushes.Gray, 10, 105);
+            e.Graphics.DrawString(Properties.Resources.Feelbox_Text, TextFont, Brushes.Black, 10, 135);
         }
 
         base.OnPaint(e);

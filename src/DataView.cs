@@ -100,6 +100,7 @@ namespace FlowPlayer
             this.Controls.RemoveByKey("SkillTab");
             this.Controls.RemoveByKey("ExitementTab");
             this.Controls.RemoveByKey("FeelingTab");
+            Window.DrawFlowData -= new Form1.UpdateFlowViewDelegate(Window_DrawFlowData);
         }
         private void CreateStatistics(TabPage Tab)
         {

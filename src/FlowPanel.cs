@@ -26,6 +26,7 @@ namespace FlowPlayer
         double exitement_mean;
 
         Button HelpButton = new Button();
+        static readonly Font TextFont = new Font("Tahoma", 8f);
 
 
         public void CreateFlowViewPanel(TabPage Window, Point Location, Size Size, int new_Channel)
@@ -174,13 +175,13 @@ namespace FlowPlayer
 
             if (Chanel == 0)
             {
-                e.Graphics.DrawString(FlowPlayer.Properties.Resources.Skill_Tag, new Font("Tahoma", 8f), Brushes.Black, new PointF(10, 5));
-                e.Graphics.DrawString(FlowPlayer.Properties.Resources.Challenge_Tag, new Font("Tahoma", 8f), Brushes.Black, new PointF(10, 140));
+                e.Graphics.DrawString(FlowPlayer.Properties.Resources.Skill_Tag, TextFont, Brushes.Black, new PointF(10, 5));
+                e.Graphics.DrawString(FlowPlayer.Properties.Resources.Challenge_Tag, TextFont, Brushes.Black, new PointF(10, 140));
             }
             if (Chanel == 1)
             {
-                e.Graphics.DrawString(FlowPlayer.Properties.Resources.positive_Tag, new Font("Tahoma", 8f), Brushes.Black, new PointF(10, 5));
-                e.Graphics.DrawString(FlowPlayer.Properties.Resources.negative_Tag, new Font("Tahoma", 8f), Brushes.Black, new PointF(10, 140));    
+                e.Graphics.DrawString(FlowPlayer.Properties.Resources.positive_Tag, TextFont, Brushes.Black, new PointF(10, 5));
+                e.Graphics.DrawString(FlowPlayer.Properties.Resources.negative_Tag, TextFont, Brushes.Black, new PointF(10, 140));    
             }
 
 
@@ -208,7 +209,7 @@ namespace FlowPlayer
 
                     e.Graphics.DrawLine(Pens.Red, Temp_Point0, Temp_Point1);
                     e.Graphics.DrawLine(Pens.Gray, new Point(5,baseLine-Convert.ToInt16(flow_mean)), new Point(this.Size.Width-15,baseLine-Convert.ToInt16(flow_mean)));
-                    e.Graphics.DrawString("ø", new Font("Tahoma", 8f), Brushes.Gray, new PointF(this.Size.Width - 15, baseLine - Convert.ToInt16(flow_mean)-8));
+                    e.Graphics.DrawString("ø", TextFont, Brushes.Gray, new PointF(this.Size.Width - 15, baseLine - Convert.ToInt16(flow_mean)-8));
                 }
                 if (Chanel == 1)
                 {
@@ -239,7 +240,7 @@ namespace FlowPlayer
                     }
                     e.Graphics.DrawLine(Pens.Red, Temp_Point0, Temp_Point1);
                     e.Graphics.DrawLine(Pens.Gray, new Point(5, baseLine - Convert.ToInt16(exitement_mean)), new Point(this.Size.Width - 15, baseLine - Convert.ToInt16(exitement_mean)));
-                    e.Graphics.DrawString("ø", new Font("Tahoma", 8f), Brushes.Gray, new PointF(this.Size.Width - 15, baseLine - Convert.ToInt16(exitement_mean) - 8));
+                    e.Graphics.DrawString("ø", TextFont, Brushes.Gray, new PointF(this.Size.Width - 15, baseLine - Convert.ToInt16(exitement_mean) - 8));
                 }
             }
 

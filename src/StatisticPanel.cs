@@ -18,6 +18,7 @@ namespace FlowPlayer
         private Point Vector_Skill = new Point(0, 0);
         private Point Vector_Challenge = new Point(0, 0);
         private Size FlowDataSize;
+        private static readonly Font TextFont = new Font("Tahoma", 8);
 
         private float Count_BOREDOM = 0, Count_RELAXATION = 0, Count_CONTROL = 0, Count_APATHY = 0, Count_NORMAL = 0, Count_FLOW = 0, Count_WORRY = 0, Count_AROUSAL = 0, Count_ANXIETY = 0;
 
@@ -70,12 +71,12 @@ namespace FlowPlayer
                     sValue = Num[i].ToString("###.");
                 }
                 
-                e.Graphics.DrawString(sValue + "%", new Font("Tahoma", 8), Brushes.Blue, new PointF(25 + i * W, StartY + 35));
+                e.Graphics.DrawString(sValue + "%", TextFont, Brushes.Blue, new PointF(25 + i * W, StartY + 35));
 
                 if (i % 2 == 0)
-                    e.Graphics.DrawString(Tag[i], new Font("Tahoma", 8), Brushes.Blue, new PointF(15 + i * W, StartY + 5));
+                    e.Graphics.DrawString(Tag[i], TextFont, Brushes.Blue, new PointF(15 + i * W, StartY + 5));
                 else
-                    e.Graphics.DrawString(Tag[i], new Font("Tahoma", 8), Brushes.Blue, new PointF(15 + i * W, StartY + 20));
+                    e.Graphics.DrawString(Tag[i], TextFont, Brushes.Blue, new PointF(15 + i * W, StartY + 20));
             }
             e.Graphics.DrawLine(Pens.Black, new Point(5, StartY), new Point(this.Size.Width - 5, StartY));
             e.Graphics.DrawLine(Pens.Black, new Point(5, StartY), new Point(5, 5));
