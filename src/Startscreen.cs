@@ -163,13 +163,15 @@ namespace FlowPlayer
 
             Version_Label.Location = new Point(20, 200);
             Version_Label.AutoSize = true;
+            string ProgramVersion;
             try
             {
-                System.Deployment.Application.ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
+                ProgramVersion = System.Deployment.Application.ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
             }
             catch (Exception e)
             {
                 // This is can happen if running in debug mode!!!
+                ProgramVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             }
             System.Reflection.Assembly myAssembly = System.Reflection.Assembly.GetExecutingAssembly();
             Version_Label.UseCompatibleTextRendering = true;
@@ -181,7 +183,7 @@ namespace FlowPlayer
             DateTime dtExeDate = new DateTime(2000, 1, 1, 0, 0, 0);
             dtExeDate = dtExeDate.AddDays(BuildNumber);
             dtExeDate = dtExeDate.AddSeconds(Revision * 2);
-            Version_Label.Text = Properties.Resources.GFAT_Name + "\n" + Properties.Resources.Version + "1.0.0.29" + "\n" + Properties.Resources.BuildDate + ": " + dtExeDate.ToString() + "\n" + "\n" + Resources.LeagalLine + "\n" + "\n" + FlowPlayer.Properties.Resources.Website + "\n" + "\n" + Resources.Lizenziert + " " + "\n";
+            Version_Label.Text = Properties.Resources.GFAT_Name + "\n" + Properties.Resources.Version + ProgramVersion + "\n" + Properties.Resources.BuildDate + ": " + dtExeDate.ToString() + "\n" + "\n" + Resources.LeagalLine + "\n" + "\n" + FlowPlayer.Properties.Resources.Website + "\n" + "\n" + Resources.Lizenziert + " " + "\n";
             this.Controls.Add(Version_Label);
             Version_Label.Text += LicenceInfo;
 
@@ -297,7 +299,7 @@ namespace FlowPlayer
             }
             catch (Exception ex)
             {
-                MessageBox.Show("startscreen.cs "+Properties.Resources.Wrong_File_Type_Error);
+                MessageBox.Show("startscreen.cs " + ex.GetBaseException().Message, Properties.Resources.Wrong_File_Type_Error);
             }
 		}
 
