@@ -144,7 +144,7 @@ namespace FlowPlayer
             }
             else if (_video.DefaultSize.Width < newSize.Width)
             {
-                _VideoPanel.Width = (int)(newSize.Height / _AspectRatio);
+                _VideoPanel.Width = (int)(newSize.Height * _AspectRatio);
                 _VideoPanel.Height = (int)(_VideoPanel.Width / _AspectRatio);
             }
             else
