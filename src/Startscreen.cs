@@ -163,6 +163,7 @@ namespace FlowPlayer
 
             Version_Label.Location = new Point(20, 200);
             Version_Label.AutoSize = true;
+            System.Reflection.Assembly myAssembly = System.Reflection.Assembly.GetExecutingAssembly();
             string ProgramVersion;
             try
             {
@@ -171,9 +172,8 @@ namespace FlowPlayer
             catch (Exception e)
             {
                 // This is can happen if running in debug mode!!!
-                ProgramVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
+                ProgramVersion = myAssembly.GetName().Version.ToString();
             }
-            System.Reflection.Assembly myAssembly = System.Reflection.Assembly.GetExecutingAssembly();
             Version_Label.UseCompatibleTextRendering = true;
 
             UpdateStatusInfo();
